@@ -1,0 +1,189 @@
+using UnityEngine;
+using Holoville.HOTween;
+	
+/// <summary>
+/// Drag-to-scroll container: moves target with the pointer along one axis, keeps momentum after
+/// release and clamps to minBox..maxBox.
+/// </summary>
+public abstract class MoveAndTouchContainerAbstract : MonoBehaviour {
+	//Camera
+	public Camera cam;
+	public SCROLLTYPE type;
+	public Transform target;	
+
+	private bool isHold = false;
+	private bool isMove = false;
+	private bool hide;
+
+	private Vector3 origin;
+	private float ddis;
+	private Vector3 prePos;
+	private BoxCollider2D box;
+	private Vector3 v;
+	public EaseType anitype = EaseType.EaseOutExpo;
+	
+	public enum SCROLLTYPE {HORIZONTAL = 0, VERTICAL = 1};
+	
+	public float lengthOfScroll = 1;
+	private float minBox = -1;
+	private float maxBox = 1;
+	
+	
+	void Start() {
+		if (cam == null) {
+			cam = Camera.main;
+		}
+		Prepare ();
+	}
+	
+	public abstract void Prepare();
+
+	Vector3 posPress;
+
+	void OnMouseDown() {
+		posPress = target.position;
+		Vector3 v = cam.ScreenToWorldPoint (Input.mousePosition);
+		prePos = v;
+		isHold = true;
+		isMove = false;
+		StartHold ();
+	}
+	
+	public abstract void StartHold();
+	
+	public Vector3 getMousePos() {
+		return cam.ScreenToWorldPoint (Input.mousePosition);
+	}
+	
+	void OnMouseUp() {
+		isHold = false;
+		FinishHold ();
+		// Momentum is total drag since press, decayed each frame in Update.
+		v = target.position - posPress;
+		v.z = 0;
+		
+
+		// Rest position for AnimationIn, clamped to the box edge when overshot.
+		prePos = target.position;
+		if (type == SCROLLTYPE.VERTICAL) {
+			if (target.position.y > maxBox) {
+				prePos.y = maxBox;
+				v = Vector3.zero;
+			}
+
+			if (target.position.y < minBox){
+				prePos.y = minBox;
+				v = Vector3.zero;
+			}
+			v.x = 0;
+		
+			
+		} else {
+			if (target.position.x > maxBox){
+				prePos.x = maxBox;
+				v = Vector3.zero;
+			}
+
+			if (target.position.x < minBox) {
+				prePos.x = minBox;
+				v = Vector3.zero;
+			}
+			v.y = 0;
+			
+		}
+
+		// Drags of at most 0.05 per frame count as a tap; with no momentum, as when out of bounds,
+		// the container eases back into range.
+		if (!isMove) {
+			OnPressed ();
+		} else {
+			if (v == Vector3.zero) {
+				AnimationIn();
+			}
+		}
+	}
+
+	public void disableHold() {
+		isHold = false;
+	}
+	
+	void Update() {
+		if (isHold) {
+			Vector3 v = cam.ScreenToWorldPoint (Input.mousePosition);
+			v.z = target.position.z;
+			if (type == SCROLLTYPE.VERTICAL) {
+				v.x = target.position.x;
+				ddis = v.y - prePos.y;
+				// Vertical drags move twice as far as the pointer; horizontal ones move one to
+				// one.
+				target.position += Vector3.up * ddis * 2;
+			} else {
+				v.y = target.position.y;
+				ddis = v.x - prePos.x;
+				target.position += Vector3.right * ddis;
+			}
+			
+			if (Mathf.Abs(ddis) > 0.05f) {
+				isMove = true;
+			}
+			
+			prePos = v;
+			Holding();
+		}
+
+		if (v != Vector3.zero) {
+			// Applies a tenth of the remaining momentum and decays it by 5%, e.g. 1.0 moves 0.1
+			// then becomes 0.95; it stops below 0.01 or outside the box.
+			target.position += v / 10;
+			if (v.magnitude <= 0.01f) {
+				v = Vector3.zero;
+			} else {
+				v = v * 0.95f;
+			}
+
+			if (type == SCROLLTYPE.VERTICAL) {
+				if (target.position.y > maxBox){
+					v = Vector3.zero;
+				}
+				
+				if (target.position.y < minBox){
+					v = Vector3.zero;
+				}
+			} else {
+				if (target.position.x > maxBox){
+					v = Vector3.zero;
+				}
+				
+				if (target.position.x < minBox) {
+					v = Vector3.zero;
+				}
+			}
+
+		}
+	}
+
+	public void AnimationIn() {
+		TweenParms parms = new TweenParms();
+		parms.Prop("position", prePos);
+		parms.Ease(anitype);
+		HOTween.To (target,0.5f, parms);
+	}
+	public void setBox(float _min, float _max) {
+		minBox = _min;
+		maxBox = _max;
+	}
+
+	public void Animation(Vector3 v) {
+		TweenParms parms = new TweenParms();
+		parms.Prop("position", v);
+		parms.Ease(anitype);
+		HOTween.To (target,0.5f, parms);
+	}
+	
+	public abstract void Holding();
+	
+	public abstract void FinishHold();
+	
+	public abstract void OnPressed();
+	
+}
