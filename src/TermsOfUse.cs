@@ -18,6 +18,7 @@ public class TermsOfUse : MonoBehaviour {
 	}
 	void OnMouseUpAsButton(){
 		if (ok) {
+			PlayerPrefs.SetInt("CheckTermsOfUse", 1);
 			Application.LoadLevel("Intro");
 		}else{
 			Application.OpenURL(url);
