@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
@@ -301,16 +302,22 @@ public class JobTests : SceneTest {
 	}
 
 	[Fact]
-	public void SpaTreatmentPlaysToItsEnd () {
+	public void SpaTreatmentPlaysItsStepsInOrderToItsEnd () {
 		Engine.Reset ();
 		SpaScene.Build ();
-		int steps = 0;
-		while (!SpaScene.Done && steps < 20) {
+		Assert.True (SpaScene.hint.hintOne.activeSelf);
+		Assert.Equal (0, SpaScene.On ());
+		// After each step: whose collider is on, the cover texture, the hint shown, the cucumber's end.
+		List<string> seen = new List<string> ();
+		while (!SpaScene.Done && seen.Count < 20) {
 			SpaScene.PlayStep ();
-			steps++;
+			seen.Add (SpaScene.On () + ":" + Array.IndexOf (SpaScene.tex, SpaScene.mask.cover) + (SpaScene.hint.hintOne.activeSelf ? "One" : "Two")
+				+ (GameObject.Find ("dua_chuot") != null ? "+" : ""));
 		}
+		Assert.Equal (new[] { "1:4Two", "2:4One", "3:1One", "1:4Two", "2:4One", "4:4One", "5:4Two", "6:2Two", "7:2Two", "1:4Two+", "2:4One+" }, seen.Take (11));
+		Assert.Equal (12, seen.Count);
 		Assert.True (SpaScene.Done);
-		Assert.Equal (12, steps);
+		Assert.False (SpaScene.mask.matban.activeSelf);
 		Assert.All (SpaScene.spots.Concat (SpaScene.hairs), piece => Assert.True (piece == null));
 	}
 

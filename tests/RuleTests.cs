@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -79,21 +77,6 @@ public class RuleTests : SceneTest {
 		Assert.Equal ("start finish start finish end ", probe.log);
 		Pointer (0, 0, false);
 		Assert.Equal ("start finish start finish end ", probe.log);
-	}
-
-	[Fact]
-	public void SpaStepsMoveHintColliderAndCoverInMatnasOrder () {
-		Engine.Reset ();
-		SpaScene.Build ();
-		Assert.True (SpaScene.hint.hintOne.activeSelf);
-		Assert.Equal (0, SpaScene.On ());
-		string[] seen = Enumerable.Range (0, 11).Select (i => {
-			SpaScene.PlayStep ();
-			return SpaScene.On () + ":" + Array.IndexOf (SpaScene.tex, SpaScene.mask.cover) + (SpaScene.hint.hintOne.activeSelf ? "One" : "Two");
-		}).ToArray ();
-		Assert.Equal (new[] { "1:4Two", "2:4One", "3:1One", "1:4Two", "2:4One", "4:4One", "5:4Two", "6:2Two", "7:2Two", "1:4Two", "2:4One" }, seen);
-		Assert.True (GameObject.Find ("dua_chuot").activeSelf);
-		Assert.False (SpaScene.mask.matban.activeSelf);
 	}
 
 	[Fact]
