@@ -78,9 +78,10 @@ public static class SpaScene {
 		Tool<lp_kem> (6);
 		dualeo cucumber = Tool<dualeo> (7);
 		cucumber.dua = Make ("dua", 0, 0);
-		cucumber.dua.AddComponent<dua> ().dua_chuot = Make ("dua_chuot", 0, 0);
+		dua end = cucumber.dua.AddComponent<dua> ();
+		end.dua_chuot = Make ("dua_chuot", 0, 0);
+		end.dua_chuot.SetActive (false);
 		cucumber.dua.SetActive (false);
-		GameObject.Find ("dua_chuot").SetActive (false);
 		cucumber.dua1 = Make ("dua1", 0, 0);
 		tool_controller controller = Make ("tool_controller", 0, 0).AddComponent<tool_controller> ();
 		controller.objects = tools;
@@ -104,11 +105,12 @@ public static class SpaScene {
 	public static string PlayStep () {
 		GameObject tool = tools[On ()];
 		Point (tool.transform.position.x, tool.transform.position.y, true);
-		if (tool.GetComponent<dualeo> () != null) {
+		dualeo cucumber = tool.GetComponent<dualeo> ();
+		if (cucumber != null) {
 			Point (0, 0, false);
 			Engine.Run (6);
 			// The cucumber's animation event.
-			tool.GetComponent<dualeo> ().dua.SendMessage ("des");
+			cucumber.dua.SendMessage ("des");
 		} else {
 			// A grid wide enough for the brush's adjust and the tool's tip.
 			for (float y = 1.8f; y > -1.9f && !Done; y -= 0.2f)

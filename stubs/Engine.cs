@@ -48,19 +48,12 @@ namespace UnityEngine {
 			keys = nextKeys;
 			nextKeys = new HashSet<KeyCode> ();
 			Wake ();
-			foreach (MonoBehaviour b in Running ().Where (b => Runs (b) && !b.started)) {
-				b.started = true;
-				b.Send ("Start");
-			}
+			foreach (MonoBehaviour b in Behaviours ().Where (Runs))
+				StartOnce (b);
 			Triggers ();
 			Pointer ();
-			foreach (MonoBehaviour b in Running ()) {
-				if (!Runs (b))
-					continue;
-				if (!b.started) {
-					b.started = true;
-					b.Send ("Start");
-				}
+			foreach (MonoBehaviour b in Behaviours ().Where (Runs)) {
+				StartOnce (b);
 				b.Send ("Update");
 			}
 			foreach (Timer t in timers.Where (t => t.due <= time + 1e-4f).ToList ()) {
@@ -110,10 +103,10 @@ namespace UnityEngine {
 		}
 
 		static void Wake () {
-			foreach (MonoBehaviour b in Running (false).Where (b => b != null && !b.awoken && b.gameObject.activeInHierarchy)) {
+			foreach (MonoBehaviour b in Behaviours ().Where (b => b != null && !b.awoken && b.gameObject.activeInHierarchy)) {
 				b.awoken = true;
 				b.Send ("Awake");
-				if (b.enabled && Runs (b))
+				if (Runs (b))
 					b.Send ("OnEnable");
 			}
 		}
@@ -122,9 +115,17 @@ namespace UnityEngine {
 			return b != null && b.enabled && b.awoken && b.gameObject.activeInHierarchy;
 		}
 
-		static List<MonoBehaviour> Running (bool awake = true) {
-			return objects.ToList ().Where (g => g.activeInHierarchy).SelectMany (g => g.Behaviours ())
-				.Where (b => !awake || Runs (b)).ToList ();
+		// A snapshot: the loops check each behaviour again as they reach it, since scripts change the scene.
+		static List<MonoBehaviour> Behaviours () {
+			return objects.ToList ().Where (g => g.activeInHierarchy).SelectMany (g => g.Behaviours ()).ToList ();
+		}
+
+		// Start runs before a script's first Update.
+		static void StartOnce (MonoBehaviour b) {
+			if (!b.started) {
+				b.started = true;
+				b.Send ("Start");
+			}
 		}
 
 		internal static void Later (MonoBehaviour owner, float delay, string method, IEnumerator routine) {
