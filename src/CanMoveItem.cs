@@ -10,7 +10,7 @@ public abstract class CanMoveItem : MonoBehaviour {
 	public EaseType type = EaseType.EaseOutExpo;
 	private Vector3 origin;
 	
-	private Vector3 target;
+	protected Vector3 target;
 	private bool isMove;
 	
 	void Start() {

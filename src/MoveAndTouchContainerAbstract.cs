@@ -133,7 +133,7 @@ public abstract class MoveAndTouchContainerAbstract : MonoBehaviour {
 
 		if (v != Vector3.zero) {
 			// Applies a tenth of the remaining momentum and decays it by 5%, e.g. 1.0 moves 0.1
-			// then becomes 0.95; it stops below 0.01 or outside the box.
+			// then becomes 0.95; it stops below 0.01, or outside the box and eases back.
 			target.position += v / 10;
 			if (v.magnitude <= 0.01f) {
 				v = Vector3.zero;
@@ -144,18 +144,26 @@ public abstract class MoveAndTouchContainerAbstract : MonoBehaviour {
 			if (type == SCROLLTYPE.VERTICAL) {
 				if (target.position.y > maxBox){
 					v = Vector3.zero;
+					if (!isHold)
+						Animation(new Vector3(target.position.x, maxBox, target.position.z));
 				}
 				
 				if (target.position.y < minBox){
 					v = Vector3.zero;
+					if (!isHold)
+						Animation(new Vector3(target.position.x, minBox, target.position.z));
 				}
 			} else {
 				if (target.position.x > maxBox){
 					v = Vector3.zero;
+					if (!isHold)
+						Animation(new Vector3(maxBox, target.position.y, target.position.z));
 				}
 				
 				if (target.position.x < minBox) {
 					v = Vector3.zero;
+					if (!isHold)
+						Animation(new Vector3(minBox, target.position.y, target.position.z));
 				}
 			}
 

@@ -28,6 +28,7 @@ public class PlaySoundController : MonoBehaviour {
 			
 				// Cleared so the delayed play fires once per time isNowPlay is set.
 				isNowPlay=false;
+				sec=0;
 			}
 
 		}

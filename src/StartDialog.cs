@@ -49,7 +49,7 @@ public class StartDialog : MonoBehaviour {
 		Time.timeScale = 0;
 		AudioListener.pause = true;
 		HOTween.To (sub.transform, 1, new TweenParms ().Prop ("localPosition", Vector3.zero).Ease (EaseType.EaseOutBounce )
-			.OnComplete(EnableBox));
+			.UpdateType(UpdateType.TimeScaleIndependentUpdate).OnComplete(EnableBox));
 	}
 
 	void EnableBox(){

@@ -1,6 +1,6 @@
 // Stand-in for Holoville.HOTween, the tween library (no registry serves it): HOTween.To tweens the
-// named Transform properties with the eases the game names, on unscaled time, so a paused game's
-// dialog still moves. One kept object's Update drives every tween.
+// named Transform properties with the eases the game names, on scaled time unless the tween asks
+// for UpdateType.TimeScaleIndependentUpdate. One kept object's Update drives every tween.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,11 +9,13 @@ using UnityEngine;
 
 namespace Holoville.HOTween {
 	public enum EaseType { EaseOutExpo, EaseInExpo, EaseOutBounce }
+	public enum UpdateType { Update, TimeScaleIndependentUpdate }
 
 	public class TweenParms {
 		internal List<KeyValuePair<string, Vector3>> props = new List<KeyValuePair<string, Vector3>> ();
 		internal EaseType ease;
 		internal Action onComplete;
+		internal UpdateType updateType;
 
 		// position, localPosition, localScale, or rotation as Euler angles.
 		public TweenParms Prop (string name, object value) {
@@ -26,6 +28,10 @@ namespace Holoville.HOTween {
 		}
 		public TweenParms OnComplete (Action callback) {
 			onComplete = callback;
+			return this;
+		}
+		public TweenParms UpdateType (UpdateType type) {
+			updateType = type;
 			return this;
 		}
 	}
@@ -47,7 +53,7 @@ namespace Holoville.HOTween {
 		class Driver : MonoBehaviour {
 			void Update () {
 				foreach (Tween t in tweens.ToList ())
-					if (t.Step (Time.unscaledDeltaTime))
+					if (t.Step (t.parms.updateType == UpdateType.Update ? Time.deltaTime : Time.unscaledDeltaTime))
 						tweens.Remove (t);
 			}
 		}
@@ -55,7 +61,7 @@ namespace Holoville.HOTween {
 		class Tween {
 			Transform target;
 			float duration, elapsed;
-			TweenParms parms;
+			public TweenParms parms;
 			PropertyInfo[] props;
 			Vector3[] from;
 

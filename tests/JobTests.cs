@@ -24,6 +24,7 @@ public class JobTests : SceneTest {
 	public class Item : CanMoveItem {
 		public string log = "";
 		public override void prepare () {
+			target = new Vector3 (-2, 1, 0);
 		}
 		public override void endAnimationIn () {
 			log += "in ";
@@ -260,7 +261,7 @@ public class JobTests : SceneTest {
 		item.AnimationIn ();
 		item.AnimationOut ();
 		Engine.Run (1.1f);
-		Assert.Equal (Vector3.zero, item.transform.position);
+		Assert.Equal (new Vector3 (-2, 1, 0), item.transform.position);
 		item.AnimationOut ();
 		Engine.Run (1.1f);
 		Assert.Equal (new Vector3 (2, 1, 0), item.transform.position);
