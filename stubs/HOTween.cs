@@ -53,7 +53,7 @@ namespace Holoville.HOTween {
 		class Driver : MonoBehaviour {
 			void Update () {
 				foreach (Tween t in tweens.ToList ())
-					if (t.Step (t.parms.updateType == UpdateType.Update ? Time.deltaTime : Time.unscaledDeltaTime))
+					if (t.Step ())
 						tweens.Remove (t);
 			}
 		}
@@ -61,7 +61,7 @@ namespace Holoville.HOTween {
 		class Tween {
 			Transform target;
 			float duration, elapsed;
-			public TweenParms parms;
+			TweenParms parms;
 			PropertyInfo[] props;
 			Vector3[] from;
 
@@ -79,10 +79,10 @@ namespace Holoville.HOTween {
 			}
 
 			// True when done: the values are exact and the callback has run, or the target is gone.
-			public bool Step (float dt) {
+			public bool Step () {
 				if (target == null)
 					return true;
-				elapsed += dt;
+				elapsed += parms.updateType == UpdateType.Update ? Time.deltaTime : Time.unscaledDeltaTime;
 				float t = Math.Min (elapsed / duration, 1);
 				float e = t == 1 ? 1 : Ease (parms.ease, t);
 				for (int i = 0; i < props.Length; i++) {
