@@ -55,12 +55,12 @@ public class tool_controller : MonoBehaviour {
 	public void setCoverTex(int id){
 		canEarse.setCoverText (tex [id]);
 	}
-	public void showHint1(int id,float obset,float obset1){
-		// Hint goes obset up and obset1 right of the tool; -1 places it to the left.
-		HintController.current.showHintOne (objects[id].transform.position + Vector3.up * obset + Vector3.right *obset1);
+	public void showHint1(int id,float offsetUp,float offsetRight){
+		// Hint goes offsetUp up and offsetRight right of the tool; -1 places it to the left.
+		HintController.current.showHintOne (objects[id].transform.position + Vector3.up * offsetUp + Vector3.right *offsetRight);
 	}
-	public void showHint2(int id,float obset,float obset1){
-		HintController.current.showHintTwo (objects[id].transform.position + Vector3.up * obset + Vector3.right * obset1);
+	public void showHint2(int id,float offsetUp,float offsetRight){
+		HintController.current.showHintTwo (objects[id].transform.position + Vector3.up * offsetUp + Vector3.right * offsetRight);
 
 	}
 	// Update is called once per frame
