@@ -5,14 +5,14 @@ using UnityEngine;
 /// </summary>
 public class mun : MonoBehaviour {
 	
-	private int t;
+	private int removed;
 	
 	void OnTriggerEnter2D(Collider2D coli){
 		if(coli.gameObject.tag=="mun"){
 			Destroy(coli.gameObject);
-			t++;
+			removed++;
 			// Exactly 13, so later spots do not repeat the step change.
-			if(t==13){
+			if(removed==13){
 				parti.current.initPar();
 				tool_controller.current_tool.release_Hold(4);
 				tool_controller.current_tool.showHint2(5,0.5f,-1);

@@ -5,14 +5,14 @@ using UnityEngine;
 /// </summary>
 public class nho_long_may : MonoBehaviour {
 	
-	private int t;
+	private int removed;
 	
 	void OnTriggerEnter2D(Collider2D coli){
 		if(coli.gameObject.tag=="longmay"){
 			Destroy(coli.gameObject);
-			t++;
+			removed++;
 			// Exactly 16, so later hairs do not repeat the step change.
-			if(t==16){
+			if(removed==16){
 				parti.current.initPar();
 				tool_controller.current_tool.release_Hold(5);
 				tool_controller.current_tool.showHint2(6,0.5f,-1);

@@ -6,7 +6,7 @@ using UnityEngine;
 public class parti : MonoBehaviour {
 
 	public static parti current;
-	private GameObject a;
+	private GameObject sparkle;
 	public GameObject par;
 	void Start () {
 		// Set in Start, so calls from Awake of other objects may find it null.
@@ -17,13 +17,13 @@ public class parti : MonoBehaviour {
 		}
 	}
 	public void initPar(Vector3 pos){
-		a =(GameObject) Instantiate (par,pos,Quaternion.identity);
+		sparkle =(GameObject) Instantiate (par,pos,Quaternion.identity);
 		// Effects become children of this object and go with it.
-		a.transform.parent = gameObject.transform;
+		sparkle.transform.parent = gameObject.transform;
 		
 	}
 	public void initPar(){
-		a =(GameObject) Instantiate (par,Vector3.zero,Quaternion.identity);
-		a.transform.parent = gameObject.transform;
+		sparkle =(GameObject) Instantiate (par,Vector3.zero,Quaternion.identity);
+		sparkle.transform.parent = gameObject.transform;
 	}
 }
