@@ -19,7 +19,7 @@ public abstract class MoveAndTouchContainerAbstract : MonoBehaviour {
 	private float ddis;
 	private Vector3 prePos;
 	private BoxCollider2D box;
-	private Vector3 v;
+	private Vector3 momentum;
 	public EaseType anitype = EaseType.EaseOutExpo;
 	
 	public enum SCROLLTYPE {HORIZONTAL = 0, VERTICAL = 1};
@@ -42,8 +42,7 @@ public abstract class MoveAndTouchContainerAbstract : MonoBehaviour {
 
 	void OnMouseDown() {
 		posPress = target.position;
-		Vector3 v = cam.ScreenToWorldPoint (Input.mousePosition);
-		prePos = v;
+		prePos = cam.ScreenToWorldPoint (Input.mousePosition);
 		isHold = true;
 		isMove = false;
 		StartHold ();
@@ -59,8 +58,8 @@ public abstract class MoveAndTouchContainerAbstract : MonoBehaviour {
 		isHold = false;
 		FinishHold ();
 		// Momentum is total drag since press, decayed each frame in Update.
-		v = target.position - posPress;
-		v.z = 0;
+		momentum = target.position - posPress;
+		momentum.z = 0;
 		
 
 		// Rest position for AnimationIn, clamped to the box edge when overshot.
@@ -68,27 +67,27 @@ public abstract class MoveAndTouchContainerAbstract : MonoBehaviour {
 		if (type == SCROLLTYPE.VERTICAL) {
 			if (target.position.y > maxBox) {
 				prePos.y = maxBox;
-				v = Vector3.zero;
+				momentum = Vector3.zero;
 			}
 
 			if (target.position.y < minBox){
 				prePos.y = minBox;
-				v = Vector3.zero;
+				momentum = Vector3.zero;
 			}
-			v.x = 0;
+			momentum.x = 0;
 		
 			
 		} else {
 			if (target.position.x > maxBox){
 				prePos.x = maxBox;
-				v = Vector3.zero;
+				momentum = Vector3.zero;
 			}
 
 			if (target.position.x < minBox) {
 				prePos.x = minBox;
-				v = Vector3.zero;
+				momentum = Vector3.zero;
 			}
-			v.y = 0;
+			momentum.y = 0;
 			
 		}
 
@@ -97,7 +96,7 @@ public abstract class MoveAndTouchContainerAbstract : MonoBehaviour {
 		if (!isMove) {
 			OnPressed ();
 		} else {
-			if (v == Vector3.zero) {
+			if (momentum == Vector3.zero) {
 				AnimationIn();
 			}
 		}
@@ -131,37 +130,37 @@ public abstract class MoveAndTouchContainerAbstract : MonoBehaviour {
 			Holding();
 		}
 
-		if (v != Vector3.zero) {
+		if (momentum != Vector3.zero) {
 			// Applies a tenth of the remaining momentum and decays it by 5%, e.g. 1.0 moves 0.1
 			// then becomes 0.95; it stops below 0.01, or outside the box and eases back.
-			target.position += v / 10;
-			if (v.magnitude <= 0.01f) {
-				v = Vector3.zero;
+			target.position += momentum / 10;
+			if (momentum.magnitude <= 0.01f) {
+				momentum = Vector3.zero;
 			} else {
-				v = v * 0.95f;
+				momentum = momentum * 0.95f;
 			}
 
 			if (type == SCROLLTYPE.VERTICAL) {
 				if (target.position.y > maxBox){
-					v = Vector3.zero;
+					momentum = Vector3.zero;
 					if (!isHold)
 						Animation(new Vector3(target.position.x, maxBox, target.position.z));
 				}
 				
 				if (target.position.y < minBox){
-					v = Vector3.zero;
+					momentum = Vector3.zero;
 					if (!isHold)
 						Animation(new Vector3(target.position.x, minBox, target.position.z));
 				}
 			} else {
 				if (target.position.x > maxBox){
-					v = Vector3.zero;
+					momentum = Vector3.zero;
 					if (!isHold)
 						Animation(new Vector3(maxBox, target.position.y, target.position.z));
 				}
 				
 				if (target.position.x < minBox) {
-					v = Vector3.zero;
+					momentum = Vector3.zero;
 					if (!isHold)
 						Animation(new Vector3(minBox, target.position.y, target.position.z));
 				}
